@@ -585,7 +585,7 @@ namespace telteNia
 
         private void mnuiptal_Click(object sender, EventArgs e)
         {
-            btniptal.Tag = "iptaletikitagi";
+            btniptal.Tag = "iptal";
             EkBilg.Image = global::telteNia.Properties.Resources.yellowDot;
             btniptal.Visible = false;
             btniptal.Refresh();
@@ -690,8 +690,8 @@ namespace telteNia
             long fs, folderItems;
             TreeNode[] nodes = ScanFolder(m, out fs, out folderItems);
             // The scan runs on the UI thread and pumps messages through DoEvents, so a cancel or
-            // close request arrives as this marker in btniptal.Tag. A marker still present after
-            // ScanFolder returns ends the whole application, not just the scan.
+            // close request arrives as a marker in btniptal.Tag. The close marker ends the whole
+            // application once ScanFolder returns; İptal's "iptal" stops only the scan.
             if (btniptal.Tag != null)
                 if (btniptal.Tag.ToString() == "iptaletikitagi")
                     System.Windows.Forms.Application.Exit();
@@ -775,6 +775,7 @@ namespace telteNia
 
                         foreach (string u in v)
                         {
+                            x1 = 0; x2 = 0;
                             // Progress is only moved for the top-level folder, so recursion does
                             // not make the bar jump. Worked example: 3 subfolders at z = 2 gives
                             // 85*2/4 + 10 = 52.
@@ -844,8 +845,8 @@ namespace telteNia
 
                             }
 
-                            // x1 and x2 are added even if the recursive call threw. In that case
-                            // they keep whatever the previous call left in them.
+                            // A subfolder that was not scanned (cancelled or failed) leaves x1 and
+                            // x2 at the zero set above, so it adds nothing.
                             fs = fs + x1;
                             folderItems = folderItems + x2;
                         }

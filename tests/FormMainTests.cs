@@ -195,6 +195,20 @@ namespace telteNia.Tests
             Assert.IsTrue(link.LinkVisited);
         }
 
+        [Test]
+        public void Cancel_StopsOnlyTheScan()
+        {
+            string wide = WideTree();
+            DuringScan(wide, () => ((Button)C("btniptal")).PerformClick());
+            Scan(wide);
+            Pump(1500);
+            Assert.IsFalse(form.IsDisposed);
+            Assert.IsTrue(Item("mnuSessearch").Visible);
+            List<TreeNode> all = All(Tree.Nodes).ToList();
+            Assert.IsTrue(all.Any(n => n.Text == "İşlem iptal edildi..."));
+            Assert.AreEqual("Tarama bitti! Toplam dosya sayısı : " + all.Count(n => n.ImageIndex == 2), Status);
+        }
+
         [TestCase("mnuFront")]
         [TestCase("window")]
         public void Exit_DuringScan_EndsOnceScanUnwound(string how)
