@@ -351,11 +351,7 @@ namespace telteNia.Tests
         private static void Pump(int ms)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            PumpUntil(() => DateTime.Now >= end);
         }
 
         private static void PumpUntil(Func<bool> done)
