@@ -707,12 +707,12 @@ namespace telteNia
             if ((btniptal.Tag == null) && ((totalspace.HasValue) && (availableFreeSpace.HasValue)))
             {
                 lblspace.Text = "Dizin disk alanı : " + ConvertBytesToMegabytes(fs).ToString("N0") + " Mb";
-                lblspace.Text += " (" + fs.ToString("N0") + " Kb)";
+                lblspace.Text += " (" + fs.ToString("N0") + " bayt)";
 
 
                 long folderItems1 = availableFreeSpace.Value - totalspace.Value - fs;
                 lbltspace.Text = "Tarama sonrası ayrılabilir alan : " + ConvertBytesToMegabytes(folderItems1).ToString("N0") + " Mb";
-                lbltspace.Text += " (" + folderItems1.ToString("N0") + " Kb)";
+                lbltspace.Text += " (" + folderItems1.ToString("N0") + " bayt)";
 
             }
 
@@ -855,19 +855,28 @@ namespace telteNia
                     {
                         foreach (string u in i)
                         {
-                            string[] b = u.Split('\\');
-                            string s = b[b.Length - 1];
-                            FileInfo f = new FileInfo(u);
-                            long fis = f.Length;
-                            fs = fs + fis;
-                            folderItems = folderItems + 1;
+                            // A file that vanished or cannot be read is skipped alone, so the
+                            // folder's other files are still listed and counted.
+                            try
+                            {
+                                string[] b = u.Split('\\');
+                                string s = b[b.Length - 1];
+                                FileInfo f = new FileInfo(u);
+                                long fis = f.Length;
+                                fs = fs + fis;
+                                folderItems = folderItems + 1;
 
-                            TreeNode n2 = new TreeNode(Format_fs_text(fis, 1) + s, 2, 2);
-                            n[z] = n2;
-                            n[z].ForeColor = Color.DarkGreen;
-                            n[z].Tag = (f.DirectoryName + "\\" + s);
-                            n[z].ToolTipText = f.DirectoryName + "\\" + s;
-                            z++;
+                                TreeNode n2 = new TreeNode(Format_fs_text(fis, 1) + s, 2, 2);
+                                n[z] = n2;
+                                n[z].ForeColor = Color.DarkGreen;
+                                n[z].Tag = (f.DirectoryName + "\\" + s);
+                                n[z].ToolTipText = f.DirectoryName + "\\" + s;
+                                z++;
+                            }
+                            catch (Exception exp)
+                            {
+                                hatajsdflkadflj = exp.Message;
+                            }
 
                         }
                     }
@@ -930,7 +939,7 @@ namespace telteNia
             if (btniptal.Tag != null) return "..";
             string y = (ConvertBytesToMegabytes(x).ToString("N0"));
             // This keeps a non-empty file from showing as 0 Mb.
-            if ((y == "0") && (x > 0)) y = "<0,001";
+            if ((y == "0") && (x > 0)) y = "<1";
 
             while (y.Length < 10)
                 y = " " + y;
@@ -1030,8 +1039,8 @@ namespace telteNia
                     lblformat.Text = "Dosya sistemi : " + drive.DriveFormat;
 
 
-                    lblstotal.Text = "Kullanılan alan : " + ((ConvertBytesToMegabytes(drive.TotalFreeSpace))).ToString("N0") + " Mb" + " (" + drive.TotalFreeSpace.ToString("N0") + " Kb)";
-                    lbldcur.Text = "Toplam disk alanı : " + ((ConvertBytesToMegabytes(drive.TotalSize))).ToString("N0") + " Mb" + " (" + drive.TotalSize.ToString("N0") + " Kb)";
+                    lblstotal.Text = "Kullanılan alan : " + ((ConvertBytesToMegabytes(drive.TotalSize - drive.TotalFreeSpace))).ToString("N0") + " Mb" + " (" + (drive.TotalSize - drive.TotalFreeSpace).ToString("N0") + " bayt)";
+                    lbldcur.Text = "Toplam disk alanı : " + ((ConvertBytesToMegabytes(drive.TotalSize))).ToString("N0") + " Mb" + " (" + drive.TotalSize.ToString("N0") + " bayt)";
 
 
 
@@ -1071,8 +1080,12 @@ namespace telteNia
         private void btnBul_Click(object sender, EventArgs e)
         {
             FormSearch f = new FormSearch();
-            if (f.ShowDialog() == DialogResult.Cancel)
+            // During a rescan the menu stays visible while the tree is empty: nothing to search.
+            if ((f.ShowDialog() == DialogResult.Cancel) || (treeView1.Nodes.Count == 0))
+            {
+                f.Dispose();
                 return;
+            }
 
             Application.UseWaitCursor = true;
             Cursor.Current = Cursors.WaitCursor;
@@ -1087,8 +1100,6 @@ namespace telteNia
 
             statStrip.Refresh();
 
-            // This assumes a tree exists. The search menu is only made visible after a scan
-            // finishes or is cancelled.
             treeView1.Nodes[0].BackColor = Color.White;
             if (f.chkCollapse.Checked)
                 treeView1.Nodes[0].Collapse();
@@ -1100,6 +1111,7 @@ namespace telteNia
             // Matching is a lower-cased substring test on the whole label, including the size
             // prefix. A search for digits can therefore hit sizes as well as names.
             strSearch = f.txtFind.Text.ToLower();
+            f.Dispose();
 
             foreach (TreeNode node in treeView1.Nodes)
                 SearchNode(node);

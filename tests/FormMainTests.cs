@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -62,6 +63,9 @@ namespace telteNia.Tests
             Assert.AreEqual("Disk türü :" + drive.DriveType, C("lbldtype").Text);
             Assert.AreEqual("Dosya sistemi : " + drive.DriveFormat, C("lblformat").Text);
             StringAssert.Contains(drive.TotalSize.ToString("N0"), C("lbldcur").Text);
+            // The used space, total less free; free space may move a little between the reads.
+            string used = Regex.Match(C("lblstotal").Text, @"\(([\d.,]+) bayt\)").Groups[1].Value;
+            Assert.AreEqual(drive.TotalSize - drive.TotalFreeSpace, long.Parse(used, System.Globalization.NumberStyles.AllowThousands), 64L << 20);
 
             Folders.SelectedItem = "C:\\";
             Assert.AreEqual("Disk seçilmedi..", C("lblvname").Text);
@@ -112,12 +116,12 @@ namespace telteNia.Tests
             Assert.AreEqual("Tarama bitti! Toplam dosya sayısı : 3", Status);
             StringAssert.Contains("3 Mb (3 dosya)", Tree.Nodes[0].Text);
             StringAssert.Contains("3 Mb (2 dosya)", Node("alpha").Text);
-            StringAssert.Contains("<0,001 Mb (1 dosya)", Node("top.txt").Text);
+            StringAssert.Contains("<1 Mb (1 dosya)", Node("top.txt").Text);
             StringAssert.Contains("0 Mb (0 dosya)", Node("empty").Text);
             Assert.AreEqual(0, Node("empty").Nodes.Count);
 
             long fs = 3 * 1024 * 1024 + 7 + 1;
-            Assert.AreEqual("Dizin disk alanı : 3 Mb (" + fs.ToString("N0") + " Kb)", C("lblspace").Text);
+            Assert.AreEqual("Dizin disk alanı : 3 Mb (" + fs.ToString("N0") + " bayt)", C("lblspace").Text);
             StringAssert.StartsWith("Tarama sonrası ayrılabilir alan : ", C("lbltspace").Text);
         }
 
@@ -139,6 +143,20 @@ namespace telteNia.Tests
             Assert.IsFalse(Tree.Nodes[0].IsExpanded);
             Assert.AreEqual(Color.White, Node("note.txt").BackColor);
             Assert.AreEqual("Arama bitti! Toplam 0 sonuç bulundu..", Status);
+
+            // A search started during a rescan, while the tree is empty, is skipped. The scan pumps
+            // messages inside DoEvents, where Mono raises no Idle: the answer is queued instead.
+            string wide = WideTree();
+            Exception thrown = null;
+            DuringScan(wide, () =>
+            {
+                form.BeginInvoke((Action)(() => Click(Application.OpenForms.OfType<FormSearch>().First(), "Tamam")));
+                try { ((ToolStripMenuItem)Item("mnuSearch")).PerformClick(); }
+                catch (Exception e) { thrown = e; }
+            });
+            Scan(wide);
+            Assert.IsNull(thrown);
+            Assert.AreEqual("Tarama bitti! Toplam dosya sayısı : 40", Status);
         }
 
         [Test]
