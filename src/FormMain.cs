@@ -1039,7 +1039,8 @@ namespace telteNia
                     lblformat.Text = "Dosya sistemi : " + drive.DriveFormat;
 
 
-                    lblstotal.Text = "Kullanılan alan : " + ((ConvertBytesToMegabytes(drive.TotalSize - drive.TotalFreeSpace))).ToString("N0") + " Mb" + " (" + (drive.TotalSize - drive.TotalFreeSpace).ToString("N0") + " bayt)";
+                    long used = drive.TotalSize - drive.TotalFreeSpace;
+                    lblstotal.Text = "Kullanılan alan : " + ((ConvertBytesToMegabytes(used))).ToString("N0") + " Mb" + " (" + used.ToString("N0") + " bayt)";
                     lbldcur.Text = "Toplam disk alanı : " + ((ConvertBytesToMegabytes(drive.TotalSize))).ToString("N0") + " Mb" + " (" + drive.TotalSize.ToString("N0") + " bayt)";
 
 
