@@ -15,8 +15,8 @@ namespace telteNia
 
         #region Variables
 
-        private long? totalspace = null;
-        private long? availableFreeSpace = null;
+        private long? freeSpace = null;
+        private long? totalSize = null;
 
         private int intFilecount = 0;
 
@@ -704,15 +704,15 @@ namespace telteNia
             // The free/total values are used only when the scan finished uncancelled and the drive
             // was ready. cmbFolder_SelectedIndexChanged resets both to null, so values from
             // another drive never leak in.
-            if ((btniptal.Tag == null) && ((totalspace.HasValue) && (availableFreeSpace.HasValue)))
+            if ((btniptal.Tag == null) && ((freeSpace.HasValue) && (totalSize.HasValue)))
             {
                 lblspace.Text = "Dizin disk alanı : " + ConvertBytesToMegabytes(fs).ToString("N0") + " Mb";
                 lblspace.Text += " (" + fs.ToString("N0") + " bayt)";
 
 
-                long folderItems1 = availableFreeSpace.Value - totalspace.Value - fs;
-                lbltspace.Text = "Tarama sonrası ayrılabilir alan : " + ConvertBytesToMegabytes(folderItems1).ToString("N0") + " Mb";
-                lbltspace.Text += " (" + folderItems1.ToString("N0") + " bayt)";
+                long allocatableSpace = totalSize.Value - freeSpace.Value - fs;
+                lbltspace.Text = "Tarama sonrası ayrılabilir alan : " + ConvertBytesToMegabytes(allocatableSpace).ToString("N0") + " Mb";
+                lbltspace.Text += " (" + allocatableSpace.ToString("N0") + " bayt)";
 
             }
 
@@ -1006,8 +1006,8 @@ namespace telteNia
             lblspace.Text = "";
             lbltspace.Text = "";
 
-            totalspace = null;
-            availableFreeSpace = null;
+            freeSpace = null;
+            totalSize = null;
 
             this.Refresh();
 
@@ -1027,9 +1027,9 @@ namespace telteNia
                 {
 
 
-                    totalspace = drive.TotalFreeSpace;
+                    freeSpace = drive.TotalFreeSpace;
 
-                    availableFreeSpace = drive.TotalSize;
+                    totalSize = drive.TotalSize;
 
 
                     lblvname.Text = drive.VolumeLabel;
