@@ -44,7 +44,7 @@ namespace telteNia
         private System.Windows.Forms.ToolStripProgressBar toolStripProgressBar1;
         private System.Windows.Forms.ToolStripStatusLabel lblstatus;
         private System.Windows.Forms.Button btnTara;
-        private System.Windows.Forms.ToolStripMenuItem mnuset;
+        private System.Windows.Forms.ToolStripMenuItem mnuFile;
         private System.Windows.Forms.ToolStripMenuItem mnuAdd;
         private System.Windows.Forms.ToolStripMenuItem mnuabout;
         private System.Windows.Forms.ToolStripMenuItem mnuinfo;
@@ -60,14 +60,14 @@ namespace telteNia
         private System.Windows.Forms.Label lbldtype;
         private System.Windows.Forms.Label lbldrive;
         private System.Windows.Forms.LinkLabel linkLabel1;
-        private System.Windows.Forms.PictureBox btnbyenle;
+        private System.Windows.Forms.PictureBox btnyenile;
         private System.Windows.Forms.ToolStripMenuItem mnuSearch;
-        private System.Windows.Forms.ToolStripMenuItem mnuFront;
-        private System.Windows.Forms.ToolStripMenuItem mnuSessearch;
+        private System.Windows.Forms.ToolStripMenuItem mnuExit;
+        private System.Windows.Forms.ToolStripMenuItem mnuAra;
 
         #endregion Controls
 
-        #region Termal
+        #region Kurulum
 
         public FormMain()
         {
@@ -89,10 +89,10 @@ namespace telteNia
         {
             this.components = new System.ComponentModel.Container();
             this.mnuMain = new System.Windows.Forms.MenuStrip();
-            this.mnuset = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAdd = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuFront = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuSessearch = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuAra = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSearch = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuabout = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuinfo = new System.Windows.Forms.ToolStripMenuItem();
@@ -101,7 +101,7 @@ namespace telteNia
             this.toolStripProgressBar1 = new System.Windows.Forms.ToolStripProgressBar();
             this.lblstatus = new System.Windows.Forms.ToolStripStatusLabel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.btnbyenle = new System.Windows.Forms.PictureBox();
+            this.btnyenile = new System.Windows.Forms.PictureBox();
             this.treeView1 = new System.Windows.Forms.TreeView();
             this.cmbFolder = new System.Windows.Forms.ComboBox();
             this.linkLabel1 = new System.Windows.Forms.LinkLabel();
@@ -126,15 +126,15 @@ namespace telteNia
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.btnbyenle)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnyenile)).BeginInit();
             this.pDriveinfo.SuspendLayout();
             this.SuspendLayout();
             // 
             // mnuMain
             // 
             this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuset,
-            this.mnuSessearch,
+            this.mnuFile,
+            this.mnuAra,
             this.mnuabout});
             this.mnuMain.Location = new System.Drawing.Point(0, 0);
             this.mnuMain.Name = "mnuMain";
@@ -142,14 +142,14 @@ namespace telteNia
             this.mnuMain.TabIndex = 0;
             this.mnuMain.Text = "mnuMain";
             // 
-            // mnuset
+            // mnuFile
             // 
-            this.mnuset.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuAdd,
-            this.mnuFront});
-            this.mnuset.Name = "mnuset";
-            this.mnuset.Size = new System.Drawing.Size(41, 20);
-            this.mnuset.Text = "Dosya";
+            this.mnuExit});
+            this.mnuFile.Name = "mnuFile";
+            this.mnuFile.Size = new System.Drawing.Size(41, 20);
+            this.mnuFile.Text = "Dosya";
             // 
             // mnuAdd
             // 
@@ -158,28 +158,28 @@ namespace telteNia
             this.mnuAdd.Text = "Klasör ekle...";
             this.mnuAdd.Click += new System.EventHandler(this.mnuAdd_Click);
             // 
-            // mnuFront
+            // mnuExit
             // 
-            this.mnuFront.Name = "mnuFront";
-            this.mnuFront.Size = new System.Drawing.Size(247, 22);
-            this.mnuFront.Text = "iptaletikitagi";
-            this.mnuFront.Click += new System.EventHandler(this.iptalEt_Click);
+            this.mnuExit.Name = "mnuExit";
+            this.mnuExit.Size = new System.Drawing.Size(247, 22);
+            this.mnuExit.Text = "iptaletikitagi";
+            this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
             // 
-            // mnuSessearch
+            // mnuAra
             // 
-            this.mnuSessearch.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuAra.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuSearch});
-            this.mnuSessearch.Name = "mnuSessearch";
-            this.mnuSessearch.Size = new System.Drawing.Size(54, 20);
-            this.mnuSessearch.Text = "Ara";
-            this.mnuSessearch.Visible = false;
+            this.mnuAra.Name = "mnuAra";
+            this.mnuAra.Size = new System.Drawing.Size(54, 20);
+            this.mnuAra.Text = "Ara";
+            this.mnuAra.Visible = false;
             // 
             // mnuSearch
             // 
             this.mnuSearch.Name = "mnuSearch";
             this.mnuSearch.Size = new System.Drawing.Size(116, 22);
             this.mnuSearch.Text = "Bul...";
-            this.mnuSearch.Click += new System.EventHandler(this.btnBul_Click);
+            this.mnuSearch.Click += new System.EventHandler(this.mnuSearch_Click);
             // 
             // mnuabout
             // 
@@ -238,7 +238,7 @@ namespace telteNia
             // 
             // splitContainer1.Panel1
             // 
-            this.splitContainer1.Panel1.Controls.Add(this.btnbyenle);
+            this.splitContainer1.Panel1.Controls.Add(this.btnyenile);
             this.splitContainer1.Panel1.Controls.Add(this.treeView1);
             this.splitContainer1.Panel1.Controls.Add(this.cmbFolder);
             // 
@@ -255,16 +255,16 @@ namespace telteNia
             this.splitContainer1.SplitterDistance = 596;
             this.splitContainer1.TabIndex = 2;
             // 
-            // btnbyenle
+            // btnyenile
             // 
-            this.btnbyenle.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnbyenle.Image = global::telteNia.Properties.Resources.refresh1;
-            this.btnbyenle.Location = new System.Drawing.Point(576, 4);
-            this.btnbyenle.Name = "btnbyenle";
-            this.btnbyenle.Size = new System.Drawing.Size(17, 17);
-            this.btnbyenle.TabIndex = 100;
-            this.btnbyenle.TabStop = false;
-            this.btnbyenle.Click += new System.EventHandler(this.pictureBox1_Click);
+            this.btnyenile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnyenile.Image = global::telteNia.Properties.Resources.refresh1;
+            this.btnyenile.Location = new System.Drawing.Point(576, 4);
+            this.btnyenile.Name = "btnyenile";
+            this.btnyenile.Size = new System.Drawing.Size(17, 17);
+            this.btnyenile.TabIndex = 100;
+            this.btnyenile.TabStop = false;
+            this.btnyenile.Click += new System.EventHandler(this.btnyenile_Click);
             // 
             // treeView1
             // 
@@ -434,7 +434,7 @@ namespace telteNia
             this.btniptal.Text = "İptal";
             this.btniptal.UseVisualStyleBackColor = true;
             this.btniptal.Visible = false;
-            this.btniptal.Click += new System.EventHandler(this.mnuiptal_Click);
+            this.btniptal.Click += new System.EventHandler(this.btniptal_Click);
             // 
             // btnTara
             // 
@@ -474,7 +474,7 @@ namespace telteNia
             // timer1
             // 
             this.timer1.Interval = 1000;
-            this.timer1.Tick += new System.EventHandler(this.çıkışToolStripMenuItem_Click);
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             // 
             // FormMain
             // 
@@ -498,13 +498,13 @@ namespace telteNia
             this.splitContainer1.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
             this.splitContainer1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.btnbyenle)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnyenile)).EndInit();
             this.pDriveinfo.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        #endregion Termal
+        #endregion Kurulum
 
         #region Olaylar
 
@@ -548,7 +548,7 @@ namespace telteNia
             timer1.Enabled = true;
         }
 
-        private void iptalEt_Click(object sender, EventArgs e)
+        private void mnuExit_Click(object sender, EventArgs e)
         {
             btniptal.Tag = "iptaletikitagi";
             timer1.Enabled = true;
@@ -560,7 +560,7 @@ namespace telteNia
             f.ShowDialog();
         }
 
-        private void çıkışToolStripMenuItem_Click(object sender, EventArgs e)
+        private void timer1_Tick(object sender, EventArgs e)
         {
             // Exit is only allowed once treeView1 is visible again, that is, after a running scan
             // has unwound. Until then timer1 keeps ticking.
@@ -583,13 +583,13 @@ namespace telteNia
         }
 
 
-        private void mnuiptal_Click(object sender, EventArgs e)
+        private void btniptal_Click(object sender, EventArgs e)
         {
             btniptal.Tag = "iptal";
             EkBilg.Image = global::telteNia.Properties.Resources.yellowDot;
             btniptal.Visible = false;
             btniptal.Refresh();
-            mnuSessearch.Visible = true;
+            mnuAra.Visible = true;
 
         }
 
@@ -658,7 +658,7 @@ namespace telteNia
             timer2.Enabled = false;
 
             // A hidden treeView1 is the "scan or search in progress" signal. FormMain_FormClosing
-            // and çıkışToolStripMenuItem_Click both test it.
+            // and timer1_Tick both test it.
             treeView1.Visible = false;
             EkBilg.Image = global::telteNia.Properties.Resources.redDot;
             toolStripProgressBar1.Value = 10;
@@ -730,7 +730,7 @@ namespace telteNia
             btnTara.Visible = true;
 
             btniptal.Visible = false;
-            mnuSessearch.Visible = true;
+            mnuAra.Visible = true;
 
         }
 
@@ -1057,7 +1057,7 @@ namespace telteNia
                 pDriveinfo.Visible = true;
         }
 
-        private void pictureBox1_Click(object sender, EventArgs e)
+        private void btnyenile_Click(object sender, EventArgs e)
         {
             LoadExistFolders();
 
@@ -1078,7 +1078,7 @@ namespace telteNia
         }
 
 
-        private void btnBul_Click(object sender, EventArgs e)
+        private void mnuSearch_Click(object sender, EventArgs e)
         {
             FormSearch f = new FormSearch();
             // During a rescan the menu stays visible while the tree is empty: nothing to search.

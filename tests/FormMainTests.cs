@@ -75,7 +75,7 @@ namespace telteNia.Tests
         public void Refresh_ReadsDrivesAgain()
         {
             Folders.Items.Add("eski");
-            Raise(C("btnbyenle"), "OnClick", EventArgs.Empty);
+            Raise(C("btnyenile"), "OnClick", EventArgs.Empty);
             CollectionAssert.AreEqual(DriveInfo.GetDrives().Select(d => d.ToString()).ToArray(), Folders.Items);
         }
 
@@ -221,13 +221,13 @@ namespace telteNia.Tests
             Scan(wide);
             Pump(1500);
             Assert.IsFalse(form.IsDisposed);
-            Assert.IsTrue(Item("mnuSessearch").Visible);
+            Assert.IsTrue(Item("mnuAra").Visible);
             List<TreeNode> all = All(Tree.Nodes).ToList();
             Assert.IsTrue(all.Any(n => n.Text == "İşlem iptal edildi..."));
             Assert.AreEqual("Tarama bitti! Toplam dosya sayısı : " + all.Count(n => n.ImageIndex == 2), Status);
         }
 
-        [TestCase("mnuFront")]
+        [TestCase("mnuExit")]
         [TestCase("window")]
         public void Exit_DuringScan_EndsOnceScanUnwound(string how)
         {
