@@ -753,7 +753,7 @@ namespace telteNia
 
 
             TreeNode[] n = new TreeNode[0];
-            string hatajsdflkadflj;
+            string hata;
 
             try
             {
@@ -785,7 +785,7 @@ namespace telteNia
                                 {
                                     // The catch keeps the bar near its end if the value falls
                                     // outside the bar's range.
-                                    toolStripProgressBar1.Value = (int)((85 * (z) / ((v.Length) + 1))) + 10;
+                                    toolStripProgressBar1.Value = (85 * z / (v.Length + 1)) + 10;
                                 }
                                 catch { toolStripProgressBar1.Value = 95; }
                             }
@@ -813,7 +813,7 @@ namespace telteNia
                                         }
                                         catch (Exception exp)
                                         {
-                                            hatajsdflkadflj = exp.Message;
+                                            hata = exp.Message;
                                         }
 
                                     }
@@ -841,7 +841,7 @@ namespace telteNia
                             }
                             catch (Exception exp)
                             {
-                                hatajsdflkadflj = exp.Message;
+                                hata = exp.Message;
 
                             }
 
@@ -866,8 +866,7 @@ namespace telteNia
                                 fs = fs + fis;
                                 folderItems = folderItems + 1;
 
-                                TreeNode n2 = new TreeNode(Format_fs_text(fis, 1) + s, 2, 2);
-                                n[z] = n2;
+                                n[z] = new TreeNode(Format_fs_text(fis, 1) + s, 2, 2);
                                 n[z].ForeColor = Color.DarkGreen;
                                 n[z].Tag = (f.DirectoryName + "\\" + s);
                                 n[z].ToolTipText = f.DirectoryName + "\\" + s;
@@ -875,7 +874,7 @@ namespace telteNia
                             }
                             catch (Exception exp)
                             {
-                                hatajsdflkadflj = exp.Message;
+                                hata = exp.Message;
                             }
 
                         }
@@ -890,7 +889,7 @@ namespace telteNia
                 if (exp.Message.IndexOf("Yetki") < 0)
                 {
                     if (exp.Message.IndexOf("Erişim engellendi") < 0)
-                        hatajsdflkadflj = exp.Message;
+                        hata = exp.Message;
                 }
             }
             return RESIZE(n);
@@ -918,8 +917,7 @@ namespace telteNia
             {
                 if (n_to_small[i] == null)
                 {
-                    TreeNode xxTreeNode = new TreeNode();
-                    n_to_small[i] = xxTreeNode;
+                    n_to_small[i] = new TreeNode();
                 }
                 resized[i] = n_to_small[i];
 
