@@ -18,13 +18,13 @@ namespace telteNia
         private long? freeSpace = null;
         private long? totalSize = null;
 
-        private int intFilecount = 0;
+        private int intFound = 0;
 
         public string strString = "";
         public string strSearch = "";
         private int intPercent = 0;
         private StringBuilder strStringBuilder = new StringBuilder();
-        int inti = 0;
+        int intVisited = 0;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -1104,8 +1104,8 @@ namespace telteNia
                 treeView1.Nodes[0].Collapse();
 
 
-            intFilecount = 0;
-            inti = 0;
+            intFound = 0;
+            intVisited = 0;
             intPercent = 0;
             // Matching is a lower-cased substring test on the whole label, including the size
             // prefix. A search for digits can therefore hit sizes as well as names.
@@ -1118,7 +1118,7 @@ namespace telteNia
 
             toolStripProgressBar1.Visible = false;
 
-            lblstatus.Text = "Arama bitti! Toplam " + intFilecount.ToString() + " sonuç bulundu..";
+            lblstatus.Text = "Arama bitti! Toplam " + intFound.ToString() + " sonuç bulundu..";
             treeView1.Visible = true;
 
 
@@ -1131,11 +1131,11 @@ namespace telteNia
             tNode.BackColor = Color.White;
             if (tNode.Text.ToLower().IndexOf(strSearch) >= 0)
             {
-                intFilecount = intFilecount + 1;
+                intFound = intFound + 1;
                 tNode.BackColor = Color.Yellow;
                 tNode.Expand();
 
-                strStringBuilder.Append(inti.ToString() + "-" + tNode.FullPath + " {" + tNode.Text + "}");
+                strStringBuilder.Append(intVisited.ToString() + "-" + tNode.FullPath + " {" + tNode.Text + "}");
 
 
                 #region ustdugumlariparents
@@ -1154,7 +1154,7 @@ namespace telteNia
                         k = k.Parent;
                     }
                 }
-                catch (Exception d) { }
+                catch { }
 
                 #endregion ustdugumlariparents
 
@@ -1165,9 +1165,9 @@ namespace telteNia
             foreach (TreeNode childNode in tNode.Nodes)
             {
 
-                // inti counts every node visited across the whole search. It is not reset per
+                // intVisited counts every node visited across the whole search. It is not reset per
                 // level.
-                inti++;
+                intVisited++;
 
 
                 try
@@ -1175,7 +1175,7 @@ namespace telteNia
                     // Progress runs from 10 to 90 percent as visited nodes are compared against
                     // the last scan's file count. Example: node 50 of 200 gives 25*8/10 + 10 = 30.
                     // Without a prior count, parsing throws and the bar is left as it is.
-                    int newi = Convert.ToInt16((((inti) * 100L) / long.Parse(toolStripProgressBar1.Tag.ToString()))) * 8 / 10 + 10;
+                    int newi = Convert.ToInt16((((intVisited) * 100L) / long.Parse(toolStripProgressBar1.Tag.ToString()))) * 8 / 10 + 10;
 
                     intPercent = newi;
 
@@ -1183,7 +1183,7 @@ namespace telteNia
 
                     toolStripProgressBar1.Value = newi;
                 }
-                catch (Exception e) { }
+                catch { }
                 SearchNode(childNode);
             }
 
