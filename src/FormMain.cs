@@ -1069,7 +1069,7 @@ namespace telteNia
             // cmbFolder_SelectedIndexChanged.
             if (d.ShowDialog() == DialogResult.Cancel)
                 return;
-            this.cmbFolder.Items.Add(d.SelectedPath.ToString());
+            this.cmbFolder.Items.Add(d.SelectedPath);
             cmbFolder.SelectedIndex = (cmbFolder.Items.Count - 1);
 
 
