@@ -1037,7 +1037,7 @@ namespace telteNia
                     lblformat.Text = "Dosya sistemi : " + drive.DriveFormat;
 
 
-                    long used = drive.TotalSize - drive.TotalFreeSpace;
+                    long used = totalSize.Value - freeSpace.Value;
                     lblstotal.Text = "Kullanılan alan : " + ((ConvertBytesToMegabytes(used))).ToString("N0") + " Mb" + " (" + used.ToString("N0") + " bayt)";
                     lbldcur.Text = "Toplam disk alanı : " + ((ConvertBytesToMegabytes(drive.TotalSize))).ToString("N0") + " Mb" + " (" + drive.TotalSize.ToString("N0") + " bayt)";
 
